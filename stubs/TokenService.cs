@@ -29,7 +29,7 @@ namespace ZALRIZA.WebGIS.Stubs
         /// <summary>
         /// Starts listening on the prefix and answers each request in the background.
         /// </summary>
-        public static HttpListener Start(string prefix)
+        public static void Start(string prefix)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
@@ -44,7 +44,6 @@ namespace ZALRIZA.WebGIS.Stubs
                     Answer(context);
                 }
             });
-            return listener;
         }
 
         /// <summary>
