@@ -32,7 +32,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
             }
             {
                 //发送请求并获取服务返回
-                var response = (HttpWebResponse)req.GetResponse();
+                using var response = (HttpWebResponse)req.GetResponse();
                 if (response.StatusCode != HttpStatusCode.OK)
                 {
                     var errMessage = string.Format("POST failed. Received HTTP {0}", response.StatusCode);

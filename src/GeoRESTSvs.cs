@@ -41,7 +41,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         }
 
         /// <summary>
-        /// Leaves Token null, so it must be set before ServiceAuth is read.
+        /// Leaves Token null; ServiceAuth then gives an empty token.
         /// </summary>
         public GeoRESTSvs()
         { }
@@ -87,7 +87,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         /// </summary>
         public string ServiceAuth
         {
-            get { return _ServiceUri + "?token=" + _Token.Token; }
+            get { return _ServiceUri + "?token=" + _Token?.Token; }
         }
     }
 }

@@ -22,8 +22,9 @@ namespace ZALRIZA.WebGIS.ArcGISServer
                 var modulus = "a3c39c51c150e07111aab5aae3925f58fe1d96da958c7532139a42be494544df32f2f84b9fe37fe64273123ec58eef244f56cb6866b25815030de0787bdae73f";
 
                 // Expects "name=value&name=value", e.g. "u=abc&p=xyz" splits to
-                // ["u","abc","p","xyz"]. A value containing & or = shifts these positions.
-                string[] arrString= ConStr.Split('&', '=');
+                // ["u","abc","p","xyz"]. The password, last, may hold & or =; a user name that
+                // holds either shifts these positions.
+                string[] arrString= ConStr.Split(new[] { '&', '=' }, 4);
 
                 string UserName = arrString[1];
                 string Password = arrString[3];
@@ -38,9 +39,9 @@ namespace ZALRIZA.WebGIS.ArcGISServer
 
                 return oResult;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return "";
+                throw new ApplicationException("Sign-in with the GISService connection string failed: " + ex.Message, ex);
             }
         }
 

@@ -29,9 +29,26 @@ namespace ZALRIZA.WebGIS.ArcGISServer.Tests
         }
 
         [Fact]
-        public void GetIdTokenSignsInWithTheConfiguredConnectionString()
+        public void GetIdTokenSignsInWithTheConfiguredConnectionStringAndFailsWithoutIt()
         {
             Assert.NotEmpty(JsonConvert.DeserializeObject<EToken>(MapSvsAuthen.GetIdToken()).Token);
+
+            var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            var settings = config.ConnectionStrings.ConnectionStrings["GISService"];
+            config.ConnectionStrings.ConnectionStrings.Remove(settings);
+            config.Save();
+            ConfigurationManager.RefreshSection("connectionStrings");
+            try
+            {
+                var error = Assert.Throws<ApplicationException>(() => MapSvsAuthen.GetIdToken());
+                Assert.NotNull(error.InnerException);
+            }
+            finally
+            {
+                config.ConnectionStrings.ConnectionStrings.Add(new ConnectionStringSettings(settings.Name, settings.ConnectionString, settings.ProviderName));
+                config.Save();
+                ConfigurationManager.RefreshSection("connectionStrings");
+            }
         }
 
         [Fact]
@@ -46,6 +63,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer.Tests
             Assert.NotEmpty(layer.Token.Token);
             Assert.Equal(url + "/0?token=" + layer.Token.Token, layer.ServiceAuth);
             Assert.NotEqual(map.Token.Token, layer.Token.Token);
+            Assert.Equal(url + "?token=", new GeoRESTSvs { ServiceUri = url }.ServiceAuth);
         }
     }
 }
