@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Linq;
 
 namespace ZALRIZA.WebGIS.ArcGISServer
 {
@@ -28,11 +27,11 @@ namespace ZALRIZA.WebGIS.ArcGISServer
 
             using (Stream reqStream = req.GetRequestStream())
             {
-                reqStream.Write(b, 0, b.Count());
+                reqStream.Write(b, 0, b.Length);
             }
+            //发送请求并获取服务返回
+            using (var response = (HttpWebResponse)req.GetResponse())
             {
-                //发送请求并获取服务返回
-                using var response = (HttpWebResponse)req.GetResponse();
                 if (response.StatusCode != HttpStatusCode.OK)
                 {
                     var errMessage = string.Format("POST failed. Received HTTP {0}", response.StatusCode);
@@ -44,7 +43,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
                     Stream resStream = response.GetResponseStream();
 
                     //对服务返回的流进行读取
-                    StreamReader reader = new StreamReader(resStream, Encoding.GetEncoding("utf-8"));
+                    StreamReader reader = new StreamReader(resStream, Encoding.UTF8);
                     String resStr = reader.ReadToEnd();
                     reader.Close();
                     resStream.Close();
@@ -85,9 +84,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
                 var reqstr = "username="+user + "&f=json&password="+pwd+"&client=7ae873dd3646206c4fb7bd012c13c120935ad6c64fb832da593b6bd3ed62877fc63ebc4b8e3009a43f443c9ae0d6db4d914b49efcb907a8360f8bcc39cdf1669&referer=&ip=&expiration=8bddd7d4773cab13b5635610a69e4b566fa085e2db486f25497e285711aa0e33db9e0ed63b27cc8032ee70c31a6eec6417da273ca44ab80a11da17308345d9f0&encrypted=true";
 
                 // Provider is used directly as the request URL.
-                var oResult = _ExeRequest(Provider, "POST", reqstr);
-
-                return oResult;
+                return _ExeRequest(Provider, "POST", reqstr);
             }
             catch (Exception)
             {
