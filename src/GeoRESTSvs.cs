@@ -34,10 +34,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
             //初始化Service URL
             _ServiceUri = SvsUrl;
 
-            EToken oToken = JsonConvert.DeserializeObject<EToken>(MapSvsAuthen.GetIdToken());
-
-
-            _Token = oToken;
+            _Token = JsonConvert.DeserializeObject<EToken>(MapSvsAuthen.GetIdToken());
         }
 
         /// <summary>

@@ -1,6 +1,3 @@
-using Newtonsoft.Json;
-
-
 namespace ZALRIZA.WebGIS.ArcGISServer
 {
     /// <summary>

@@ -35,9 +35,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
 
                 // The plain UserName and Password are passed on, and GetAuthenToken encrypts them
                 // itself.
-                var oResult = Authentication.GetAuthenToken(UserName, Password, ProviderName);
-
-                return oResult;
+                return Authentication.GetAuthenToken(UserName, Password, ProviderName);
             }
             catch (Exception ex)
             {
