@@ -32,7 +32,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         private string _SpatialReference;
 
         /// <summary>
-        /// 左下 _X坐标
+        /// 左下 X坐标
         /// </summary>
         public double LeftDown_X
         {
@@ -41,7 +41,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         }
         
         /// <summary>
-        /// 左下 _Y坐标
+        /// 左下 Y坐标
         /// </summary>
         public double LeftDown_Y
         {
@@ -50,7 +50,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         }
         
         /// <summary>
-        /// 右上 _X坐标
+        /// 右上 X坐标
         /// </summary>
         public double RightUp_X
         {
@@ -59,7 +59,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         }
         
         /// <summary>
-        /// 右上 _Y坐标
+        /// 右上 Y坐标
         /// </summary>
         public double RightUp_Y
         {

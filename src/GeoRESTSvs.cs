@@ -18,7 +18,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         private string _SvsName;
 
         /// <summary>
-        /// 服务名称
+        /// 服务中文名称
         /// </summary>
         private string _SvsCnName;
 
@@ -62,7 +62,7 @@ namespace ZALRIZA.WebGIS.ArcGISServer
         }
 
         /// <summary>
-        /// Service 名称
+        /// Service 中文名称
         /// </summary>
         public string SvsNameCN
         {
